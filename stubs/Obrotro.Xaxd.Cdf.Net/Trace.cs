@@ -18,9 +18,7 @@ namespace Obrotro.Xaxd.Cdf.Net
 
         private readonly string _moduleName;
 
-        /// <summary>
-        /// " <method> <file>(<line>)", or empty for a trace without caller info.
-        /// </summary>
+        // " method file(line)", or empty for a trace without caller info.
         private readonly string _caller;
 
         /// <summary>
