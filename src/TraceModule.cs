@@ -124,7 +124,7 @@ namespace Obrotro.Diagnostics.Tracing
 				// The trace with caller info is built once and kept, so the Enter and Exit
 				// messages carry the same method, file and line. That is the place where the
 				// tracker was created, not where it is disposed.
-				_trackerTrace = TraceModule<TInstaller>._trace.WithContext(_tc);
+				_trackerTrace = _trace.WithContext(_tc);
 				// The entry message is written during construction, so a using block logs
 				// "<Method> Enter" before its body runs. For example, a tracker created in Load
 				// writes "Load Enter" now and "Load Exit" on dispose.
@@ -188,7 +188,7 @@ namespace Obrotro.Diagnostics.Tracing
             // that TraceModule<TInstaller> share it. It runs before the first use of _trace. If
             // the Trace constructor throws, the runtime reports a TypeInitializationException on
             // this and every later use of the type, and the type is never retried.
-            TraceModule<TInstaller>._trace = new Trace(typeof(TInstaller));
+            _trace = new Trace(typeof(TInstaller));
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace Obrotro.Diagnostics.Tracing
 		{
 			// This overload takes the message as it is. Calls with only a message bind here rather
 			// than to the params overload, because C# prefers the overload without params.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).TraceErr(message);
+			_trace.WithContext(traceContext).TraceErr(message);
 		}
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace Obrotro.Diagnostics.Tracing
 		{
 			// The format string and arguments are passed through unchanged. Composite formatting,
 			// if any, happens inside TraceErr.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).TraceErr(format, args);
+			_trace.WithContext(traceContext).TraceErr(format, args);
 		}
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace Obrotro.Diagnostics.Tracing
 		{
 			// Warnings have no dedicated call on Trace here. They are written through LogTrace
 			// under trcGeneral at warning severity, so they are filtered by that category.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).LogTrace(
+			_trace.WithContext(traceContext).LogTrace(
 				Trace.Category.trcGeneral,
 				Trace.SeverityLevel.warning,
 				message);
@@ -245,7 +245,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             // This uses the same category and severity as the single-message warning overload, so
             // both overloads are filtered together.
-            TraceModule<TInstaller>._trace.WithContext(traceContext).LogTrace(
+            _trace.WithContext(traceContext).LogTrace(
                 Trace.Category.trcGeneral,
                 Trace.SeverityLevel.warning,
                 format,
@@ -262,7 +262,7 @@ namespace Obrotro.Diagnostics.Tracing
 		{
 			// Information is written through TraceMsg. Unlike warnings and verbose output, this
 			// method does not name a category or severity here.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).TraceMsg(message);
+			_trace.WithContext(traceContext).TraceMsg(message);
 		}
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Obrotro.Diagnostics.Tracing
         public static void TraceInformation(TC traceContext, string format, params object[] args)
 		{
 			// The format string and arguments are passed to TraceMsg unchanged.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).TraceMsg(format, args);
+			_trace.WithContext(traceContext).TraceMsg(format, args);
 		}
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace Obrotro.Diagnostics.Tracing
 		{
 			// Verbose output is filed under trcEnterExit at info severity, not under trcGeneral.
 			// It is therefore enabled or filtered by the settings for that category.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).LogTrace(
+			_trace.WithContext(traceContext).LogTrace(
 				Trace.Category.trcEnterExit,
 				Trace.SeverityLevel.info,
 				message);
@@ -305,7 +305,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             // This uses the same trcEnterExit category and info severity as the single-message
             // verbose overload.
-            TraceModule<TInstaller>._trace.WithContext(traceContext).LogTrace(
+            _trace.WithContext(traceContext).LogTrace(
                 Trace.Category.trcEnterExit,
                 Trace.SeverityLevel.info,
                 format,
@@ -337,7 +337,7 @@ namespace Obrotro.Diagnostics.Tracing
 		{
 			// This and the other Ao methods forward to the matching AOLog call on the shared
 			// module trace, with caller info attached when the context is not null.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogCriticalError(message);
+			_trace.WithContext(traceContext).AOLogCriticalError(message);
 		}
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace Obrotro.Diagnostics.Tracing
         {
             // The format string and arguments are forwarded unchanged, as in the other params
             // overloads.
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogCriticalError(format, args);
+            _trace.WithContext(traceContext).AOLogCriticalError(format, args);
         }
 
         /// <summary>
@@ -364,7 +364,7 @@ namespace Obrotro.Diagnostics.Tracing
 		{
 			// The same message call is meant for both the start and the end of an operation. The
 			// message text is what tells the two apart.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogCriticalStartEnd(message);
+			_trace.WithContext(traceContext).AOLogCriticalStartEnd(message);
 		}
 
         /// <summary>
@@ -376,7 +376,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceCriticalStartEnd(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogCriticalStartEnd(format, args);
+            _trace.WithContext(traceContext).AOLogCriticalStartEnd(format, args);
         }
 
         /// <summary>
@@ -387,7 +387,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceCriticalFailure(TC traceContext, string message)
 		{
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogCriticalFailure(message);
+			_trace.WithContext(traceContext).AOLogCriticalFailure(message);
 		}
 
         /// <summary>
@@ -399,7 +399,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceCriticalFailure(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogCriticalFailure(format, args);
+            _trace.WithContext(traceContext).AOLogCriticalFailure(format, args);
         }
 
         /// <summary>
@@ -410,7 +410,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceCriticalInfo(TC traceContext, string message)
 		{
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogCriticalInfo(message);
+			_trace.WithContext(traceContext).AOLogCriticalInfo(message);
 		}
 
         /// <summary>
@@ -422,7 +422,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceCriticalInfo(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogCriticalInfo(format, args);
+            _trace.WithContext(traceContext).AOLogCriticalInfo(format, args);
         }
 
         /// <summary>
@@ -433,7 +433,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceDebugWarning(TC traceContext, string message)
 		{
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogDebugWarning(message);
+			_trace.WithContext(traceContext).AOLogDebugWarning(message);
 		}
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceDebugWarning(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogDebugWarning(format, args);
+            _trace.WithContext(traceContext).AOLogDebugWarning(format, args);
         }
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceDebugStartEnd(TC traceContext, string message)
 		{
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogDebugStartEnd(message);
+			_trace.WithContext(traceContext).AOLogDebugStartEnd(message);
 		}
 
         /// <summary>
@@ -468,7 +468,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceDebugStartEnd(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogDebugStartEnd(format, args);
+            _trace.WithContext(traceContext).AOLogDebugStartEnd(format, args);
         }
 
         /// <summary>
@@ -479,7 +479,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceDebugInfo(TC traceContext, string message)
 		{
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogDebugInfo(message);
+			_trace.WithContext(traceContext).AOLogDebugInfo(message);
 		}
 
         /// <summary>
@@ -491,7 +491,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceDebugInfo(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogDebugInfo(format, args);
+            _trace.WithContext(traceContext).AOLogDebugInfo(format, args);
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceImportantInfo(TC traceContext, string message)
 		{
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogImportantInfo(message);
+			_trace.WithContext(traceContext).AOLogImportantInfo(message);
 		}
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceImportantInfo(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogImportantInfo(format, args);
+            _trace.WithContext(traceContext).AOLogImportantInfo(format, args);
         }
 
         /// <summary>
@@ -525,7 +525,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceImportantWarning(TC traceContext, string message)
 		{
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogImportantWarning(message);
+			_trace.WithContext(traceContext).AOLogImportantWarning(message);
 		}
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceImportantWarning(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogImportantWarning(format, args);
+            _trace.WithContext(traceContext).AOLogImportantWarning(format, args);
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceImportantError(TC traceContext, string message)
 		{
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogImportantError(message);
+			_trace.WithContext(traceContext).AOLogImportantError(message);
 		}
 
         /// <summary>
@@ -560,7 +560,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceImportantError(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogImportantError(format, args);
+            _trace.WithContext(traceContext).AOLogImportantError(format, args);
         }
 
         /// <summary>
@@ -571,7 +571,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceImportantStartEnd(TC traceContext, string message)
 		{
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogImportantStartEnd(message);
+			_trace.WithContext(traceContext).AOLogImportantStartEnd(message);
 		}
 
         /// <summary>
@@ -583,7 +583,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void AoTraceImportantStartEnd(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogImportantStartEnd(format, args);
+            _trace.WithContext(traceContext).AOLogImportantStartEnd(format, args);
         }
 
         /// <summary>
@@ -597,7 +597,7 @@ namespace Obrotro.Diagnostics.Tracing
 			// The AoTraceSupport methods are instance methods, unlike the static methods above.
 			// Calling them needs a TraceModule<TInstaller> instance, but they still write to the
 			// static trace shared by all instances of the same TInstaller.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogSupportInfo(message);
+			_trace.WithContext(traceContext).AOLogSupportInfo(message);
 		}
 
         /// <summary>
@@ -610,7 +610,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void AoTraceSupportInfo(TC traceContext, string format, params object[] args)
         {
             // This forwards the format string and arguments unchanged to AOLogSupportInfo.
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogSupportInfo(format, args);
+            _trace.WithContext(traceContext).AOLogSupportInfo(format, args);
         }
 
         /// <summary>
@@ -623,7 +623,7 @@ namespace Obrotro.Diagnostics.Tracing
 		{
 			// This is an instance method like the other support calls. The object it is called on
 			// does not affect where the message goes.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogSupportWarning(message);
+			_trace.WithContext(traceContext).AOLogSupportWarning(message);
 		}
 
         /// <summary>
@@ -635,7 +635,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void AoTraceSupportWarning(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogSupportWarning(format, args);
+            _trace.WithContext(traceContext).AOLogSupportWarning(format, args);
         }
 
         /// <summary>
@@ -647,7 +647,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void AoTraceSupportError(TC traceContext, string message)
 		{
 			// This is an instance method. It writes through the shared static trace.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogSupportError(message);
+			_trace.WithContext(traceContext).AOLogSupportError(message);
 		}
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void AoTraceSupportError(TC traceContext, string format, params object[] args)
         {
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogSupportError(format, args);
+            _trace.WithContext(traceContext).AOLogSupportError(format, args);
         }
 
         /// <summary>
@@ -671,7 +671,7 @@ namespace Obrotro.Diagnostics.Tracing
         public void AoTraceSupportFatal(TC traceContext, string message)
 		{
 			// This is an instance method. It writes through the shared static trace.
-			TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogSupportFatal(message);
+			_trace.WithContext(traceContext).AOLogSupportFatal(message);
 		}
 
 		/// <summary>
@@ -684,7 +684,7 @@ namespace Obrotro.Diagnostics.Tracing
 		public void AoTraceSupportFatal(TC traceContext, string format, params object[] args)
         {
             // The format string and arguments are forwarded unchanged to AOLogSupportFatal.
-            TraceModule<TInstaller>._trace.WithContext(traceContext).AOLogSupportFatal(format, args);
+            _trace.WithContext(traceContext).AOLogSupportFatal(format, args);
         }
     }
 
