@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
-using Obrotro.Diagnostics.Tracing;
 using Xunit;
 
 namespace Obrotro.Diagnostics.Tracing.Tests
